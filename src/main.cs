@@ -367,6 +367,9 @@ namespace closeLCD
           OperateXML.SetConfig_lock(0);
         }
         Pro_UnRegHotKey();
+        // Takes the icon out of the tray now: under Mono the icon's finalizer would do it after the
+        // display connection is gone, and the exit would end in an exception.
+        notifyIcon1.Visible = false;
       }
       else
       {
