@@ -134,9 +134,9 @@ namespace closeLCD
         case "Oem5": strHotKey2 = @"\"; break;
         case "Oem6": strHotKey2 = "]"; break;
         case "Oem7": strHotKey2 = "'"; break;
-        // Digit keys are stored as enum names like "D5"; stripping "D" gives "5". Letter keys pass
-        // through unchanged.
-        default: strHotKey2 = OperateXML.GetConfig_hotkey_2.Replace("D", ""); break;
+        // Digit keys are stored as enum names like "D5"; a two-letter name starting with D loses the
+        // D, so "D5" gives "5". Letter keys, the letter D among them, pass through unchanged.
+        default: strHotKey2 = OperateXML.GetConfig_hotkey_2; if (strHotKey2.Length == 2 && strHotKey2.StartsWith("D")) strHotKey2 = strHotKey2.Substring(1); break;
       }
 
       switch (OperateXML.GetConfig_hotkeyform_1.ToString())
@@ -161,7 +161,7 @@ namespace closeLCD
         case "Oem5": strHotKey4 = @"\"; break;
         case "Oem6": strHotKey4 = "]"; break;
         case "Oem7": strHotKey4 = "'"; break;
-        default: strHotKey4 = OperateXML.GetConfig_hotkeyform_2.Replace("D", ""); break;
+        default: strHotKey4 = OperateXML.GetConfig_hotkeyform_2; if (strHotKey4.Length == 2 && strHotKey4.StartsWith("D")) strHotKey4 = strHotKey4.Substring(1); break;
       }
 
       tipHotkey.SetToolTip(picClose, strHotKey1 + " + " + strHotKey2);
