@@ -75,6 +75,7 @@ namespace closeLCD.Tests
 
             Assert.Equal("100,120", Config()["location"]);
             Assert.Equal("1", Config()["lock"]);
+            Assert.False(m.notifyIcon1.Visible);
         }
 
         [Fact]
