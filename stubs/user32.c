@@ -2,7 +2,8 @@
  * Stand-in for Windows' user32.dll, so that closeLCD runs under Mono on an X display.
  * It holds only the five functions that main.cs imports:
  *   RegisterHotKey / UnregisterHotKey  global hotkeys grabbed on the X root window; a listener
- *                                      thread posts WM_HOTKEY to the window that registered them.
+ *                                      thread posts WM_HOTKEY to the window that registered them and
+ *                                      releases the keyboard, so the keys that follow reach the program.
  *   SendMessage                        WM_SYSCOMMAND: SC_MONITORPOWER only says so on stderr (the
  *                                      monitor is a device); SC_MOVE + HTCAPTION drags the window.
  *   LockWorkStation                    only says so on stderr (the session lock is not rebuilt).
@@ -60,6 +61,7 @@ static void *listen_keys(void *unused)
             XNextEvent(display, &ev);
             if (ev.type != KeyPress)
                 continue;
+            XUngrabKeyboard(display, ev.xkey.time);
             unsigned int mods = ev.xkey.state & (ShiftMask | ControlMask | Mod1Mask);
             for (int i = 0; i < hotkey_count; i++)
                 if (hotkeys[i].code == ev.xkey.keycode && hotkeys[i].mods == mods)
