@@ -165,7 +165,9 @@ namespace closeLCD
       }
 
       tipHotkey.SetToolTip(picClose, strHotKey1 + " + " + strHotKey2);
-      notifyIcon1.Text = "closeLCD(一键关闭屏幕)\r\n关闭屏幕热键: " + strHotKey1 + " + " + strHotKey2 + "\r\n窗体调出\\隐藏热键: " + strHotKey3 + " + " + strHotKey4;
+      // A tray icon's text takes 63 characters at most, so a longer one is cut there.
+      string strText = "closeLCD(一键关闭屏幕)\r\n关闭屏幕热键: " + strHotKey1 + " + " + strHotKey2 + "\r\n窗体调出\\隐藏热键: " + strHotKey3 + " + " + strHotKey4;
+      notifyIcon1.Text = strText.Length > 63 ? strText.Substring(0, 63) : strText;
     }
     /// <summary>
     /// Visibility is set here rather than in the constructor because showing the form would
@@ -355,7 +357,7 @@ namespace closeLCD
     }
     private void main_FormClosing(object sender, FormClosingEventArgs e)
     {
-      if (dirClose)
+      if (dirClose || e.CloseReason == CloseReason.WindowsShutDown)
       {
         OperateXML.SetConfig_location(Location.X, Location.Y);
         if (chkLock.Checked)
@@ -374,7 +376,7 @@ namespace closeLCD
       else
       {
         // Closing from the window only toggles visibility; the application keeps running in the
-        // tray until Exit is chosen.
+        // tray until Exit is chosen or Windows ends the session.
         e.Cancel = true;
         if (Visible)
         {

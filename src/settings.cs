@@ -390,7 +390,7 @@ namespace closeLCD
                 }
                 else
                 {
-                    reg.SetValue(name, false);
+                    reg.DeleteValue(name, false);
                 }
 
                 this.lbl_autorunerr.Visible = false;

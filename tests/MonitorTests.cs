@@ -64,16 +64,17 @@ namespace closeLCD.Tests
         }
 
         [Theory]
-        [InlineData("D7", "7")]
-        [InlineData("D", "D")]
-        [InlineData("Oem1", ";")]
-        public void HotkeyTextNamesTheKeys(string stored, string shown)
+        [InlineData("D7", "7", "2", "Ctrl + 7")]
+        [InlineData("D", "D", "2", "Ctrl + D")]
+        [InlineData("Oem1", ";", "2", "Ctrl + ;")]
+        [InlineData("K", "K", "6", "Ctrl+Shift")]
+        public void HotkeyTextNamesTheKeys(string stored, string shown, string formModifier, string formText)
         {
-            WriteConfig(ConfigPath, "hotkey_1=6", "hotkey_2=" + stored, "hotkeyform_2=" + stored);
+            WriteConfig(ConfigPath, "hotkey_1=6", "hotkey_2=" + stored, "hotkeyform_1=" + formModifier, "hotkeyform_2=" + stored);
 
             main m = NewMain();
 
-            Assert.Equal("closeLCD(一键关闭屏幕)\r\n关闭屏幕热键: Ctrl+Shift + " + shown + "\r\n窗体调出\\隐藏热键: Ctrl + " + shown, m.notifyIcon1.Text);
+            Assert.Equal("closeLCD(一键关闭屏幕)\r\n关闭屏幕热键: Ctrl+Shift + " + shown + "\r\n窗体调出\\隐藏热键: " + formText, m.notifyIcon1.Text);
         }
     }
 }

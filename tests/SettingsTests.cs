@@ -141,7 +141,7 @@ namespace closeLCD.Tests
 
             autorun.Checked = false;
             Find<Button>(s, "btnAapply").PerformClick();
-            Assert.Equal("False", RunKey(name));
+            Assert.Null(RunKey(name));
             Assert.Equal("0", Config()["autorun"]);
             Assert.False(Find<Label>(s, "lbl_autorunerr").Visible);
 

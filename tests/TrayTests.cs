@@ -62,16 +62,27 @@ namespace closeLCD.Tests
             Assert.True(closedByOk);
         }
 
-        [Fact]
-        public void ExitSavesPositionAndLockBox()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ExitOrSessionEndSavesPositionAndLockBox(bool sessionEnd)
         {
             main m = ShownMain();
             m.Location = new Point(100, 120);
             Find<CheckBox>(m, "chkLock").Checked = true;
+            FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
 
-            m.notifyIcon1.ContextMenuStrip.Items[3].PerformClick();
-            // Takes the quit message that Application.Exit posts, so later dialogs in this process run.
-            Application.DoEvents();
+            if (sessionEnd)
+            {
+                Call(m, "main_FormClosing", null, closing);
+                Assert.False(closing.Cancel);
+            }
+            else
+            {
+                m.notifyIcon1.ContextMenuStrip.Items[3].PerformClick();
+                // Takes the quit message that Application.Exit posts, so later dialogs in this process run.
+                Application.DoEvents();
+            }
 
             Assert.Equal("100,120", Config()["location"]);
             Assert.Equal("1", Config()["lock"]);
