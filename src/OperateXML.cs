@@ -116,7 +116,7 @@ namespace closeLCD
                     // Every child of configure must carry an id attribute. Otherwise the attribute
                     // lookup throws, here that leads to CreateConfig, and in the other accessors
                     // the exception reaches the caller.
-                    if (node.Attributes["id"].Value.ToString() == "version")
+                    if (node.Attributes["id"].Value == "version")
                     {
                         version = node.Attributes["value"].Value;
                     }
@@ -180,7 +180,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "autohide")
+                    if (node.Attributes["id"].Value == "autohide")
                     {
                         // Only the value 1 means true. Any other number means false, and a
                         // non-numeric value throws FormatException.
@@ -206,7 +206,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "lock")
+                    if (node.Attributes["id"].Value == "lock")
                     {
                         if (Convert.ToInt16(node.Attributes["value"].Value) == 1)
                         {
@@ -232,7 +232,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "hotkey_1")
+                    if (node.Attributes["id"].Value == "hotkey_1")
                     {
                         iHotKey1 = Convert.ToUInt16(node.Attributes["value"].Value);
                     }
@@ -253,9 +253,9 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "hotkey_2")
+                    if (node.Attributes["id"].Value == "hotkey_2")
                     {
-                        iHotKey2 = node.Attributes["value"].Value.ToString();
+                        iHotKey2 = node.Attributes["value"].Value;
                     }
                 }
                 document.Save(_configPath);
@@ -273,7 +273,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "hotkeyform_1")
+                    if (node.Attributes["id"].Value == "hotkeyform_1")
                     {
                         iHotKEY_form_1 = Convert.ToUInt16(node.Attributes["value"].Value);
                     }
@@ -291,9 +291,9 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "hotkeyform_2")
+                    if (node.Attributes["id"].Value == "hotkeyform_2")
                     {
-                        iHotKEY_form_2 = node.Attributes["value"].Value.ToString();
+                        iHotKEY_form_2 = node.Attributes["value"].Value;
                     }
                 }
                 document.Save(_configPath);
@@ -309,7 +309,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "topmost")
+                    if (node.Attributes["id"].Value == "topmost")
                     {
                         if (Convert.ToInt16(node.Attributes["value"].Value) == 1)
                         {
@@ -334,7 +334,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "runhide")
+                    if (node.Attributes["id"].Value == "runhide")
                     {
                         if (Convert.ToInt16(node.Attributes["value"].Value) == 1)
                         {
@@ -359,7 +359,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "hideico")
+                    if (node.Attributes["id"].Value == "hideico")
                     {
                         if (Convert.ToInt16(node.Attributes["value"].Value) == 1)
                         {
@@ -385,7 +385,7 @@ namespace closeLCD
             document.Load(_configPath);
             foreach (XmlNode node in document["configure"])
             {
-                if (node.Attributes["id"].Value.ToString() == "topmost")
+                if (node.Attributes["id"].Value == "topmost")
                 {
                     // When several elements share the id, each one is updated. The same holds in
                     // SetConfig_lock and SetConfig_location.
@@ -406,7 +406,7 @@ namespace closeLCD
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
-                    if (node.Attributes["id"].Value.ToString() == "location")
+                    if (node.Attributes["id"].Value == "location")
                     {
                         node.Attributes["X"].Value = iX.ToString();
                         node.Attributes["Y"].Value = iY.ToString();
@@ -429,7 +429,7 @@ namespace closeLCD
             document.Load(_configPath);
             foreach (XmlNode node in document["configure"])
             {
-                if (node.Attributes["id"].Value.ToString() == "lock")
+                if (node.Attributes["id"].Value == "lock")
                 {
                     node.Attributes["value"].Value = i.ToString();
                 }
@@ -448,7 +448,7 @@ namespace closeLCD
             document.Load(_configPath);
             foreach (XmlNode node in document["configure"])
             {
-                if (node.Attributes["id"].Value.ToString() == "location")
+                if (node.Attributes["id"].Value == "location")
                 {
                     // Convert.ToInt16 limits each coordinate to -32768 through 32767, which covers
                     // screen positions. Example: "1920" gives 1920.

@@ -100,7 +100,7 @@ namespace closeLCD
                 // with the setting in "value"; flags are stored as "1" or "0".
                 foreach (XmlNode xml in document["configure"])
                 {
-                    if (xml.Attributes["id"].Value.ToString() == "topmost")
+                    if (xml.Attributes["id"].Value == "topmost")
                     {
                         if (Convert.ToInt16(xml.Attributes["value"].Value) == 1)
                         {
@@ -113,7 +113,7 @@ namespace closeLCD
                         }
                     }
 
-                    if (xml.Attributes["id"].Value.ToString() == "autorun")
+                    if (xml.Attributes["id"].Value == "autorun")
                     {
                         if (Convert.ToInt16(xml.Attributes["value"].Value) == 1)
                         {
@@ -127,7 +127,7 @@ namespace closeLCD
                         }
                     }
 
-                    if (xml.Attributes["id"].Value.ToString() == "runhide")
+                    if (xml.Attributes["id"].Value == "runhide")
                     {
                         if (Convert.ToInt16(xml.Attributes["value"].Value) == 1)
                         {
@@ -138,7 +138,7 @@ namespace closeLCD
                             this.cboRunHide.Checked = false;
                         }
                     }
-                    if (xml.Attributes["id"].Value.ToString() == "hideico")
+                    if (xml.Attributes["id"].Value == "hideico")
                     {
                         if (Convert.ToInt16(xml.Attributes["value"].Value) == 1)
                         {
@@ -150,7 +150,7 @@ namespace closeLCD
                         }
                     }
                     //热键1
-                    if (xml.Attributes["id"].Value.ToString() == "hotkey_1")
+                    if (xml.Attributes["id"].Value == "hotkey_1")
                     {
                         // Modifier codes are sums of Alt = 1, Ctrl = 2 and Shift = 4, so Ctrl+Alt
                         // is 2 + 1 = 3, Shift+Alt is 4 + 1 = 5 and Ctrl+Shift is 2 + 4 = 6. An
@@ -178,7 +178,7 @@ namespace closeLCD
                         }
                     }
 
-                    if (xml.Attributes["id"].Value.ToString() == "hotkey_2")
+                    if (xml.Attributes["id"].Value == "hotkey_2")
                     {
                         // The file holds the Keys enum name of the key; the punctuation names are
                         // shown as the character printed on the key.
@@ -229,7 +229,7 @@ namespace closeLCD
 
 
                     //热键2
-                    if (xml.Attributes["id"].Value.ToString() == "hotkeyform_1")
+                    if (xml.Attributes["id"].Value == "hotkeyform_1")
                     {
                         switch (xml.Attributes["value"].Value)
                         {
@@ -254,7 +254,7 @@ namespace closeLCD
                         }
                     }
 
-                    if (xml.Attributes["id"].Value.ToString() == "hotkeyform_2")
+                    if (xml.Attributes["id"].Value == "hotkeyform_2")
                     {
                         // Same key name mapping as hotkey_2 above.
                         switch (xml.Attributes["value"].Value)
@@ -403,7 +403,7 @@ namespace closeLCD
                             document.Load(this._configPath);
                             foreach (XmlNode xml in document["configure"])
                             {
-                                if (xml.Attributes["id"].Value.ToString() == "autorun")
+                                if (xml.Attributes["id"].Value == "autorun")
                                 {
                                     if (this.cbo_autorun.Checked)
                                     {
@@ -741,34 +741,34 @@ namespace closeLCD
                 document.Load(this._configPath);
                 foreach (XmlNode xml in document["configure"])
                 {
-                    if (xml.Attributes["id"].Value.ToString() == "runhide")
+                    if (xml.Attributes["id"].Value == "runhide")
                     {
                         xml.Attributes["value"].Value = iRunHide.ToString();
                     }
-                    if (xml.Attributes["id"].Value.ToString() == "hideico")
+                    if (xml.Attributes["id"].Value == "hideico")
                     {
                         xml.Attributes["value"].Value = iHideIco.ToString();
                     }
-                    if (xml.Attributes["id"].Value.ToString() == "topmost")
+                    if (xml.Attributes["id"].Value == "topmost")
                     {
                         xml.Attributes["value"].Value = iTopMost.ToString();
                     }
-                    if (xml.Attributes["id"].Value.ToString() == "hotkey_1")
+                    if (xml.Attributes["id"].Value == "hotkey_1")
                     {
                         xml.Attributes["value"].Value = iHotKey.ToString();
                     }
                     // The key is written only if the user pressed one in this session; otherwise
                     // key1 holds no pressed key and the stored name stays.
-                    if (xml.Attributes["id"].Value.ToString() == "hotkey_2" && bChangeK1==true)
+                    if (xml.Attributes["id"].Value == "hotkey_2" && bChangeK1==true)
                     {
                         xml.Attributes["value"].Value = key1.ToString();
                     }
 
-                    if (xml.Attributes["id"].Value.ToString() == "hotkeyform_1")
+                    if (xml.Attributes["id"].Value == "hotkeyform_1")
                     {
                         xml.Attributes["value"].Value = iHotKeyForm.ToString();
                     }
-                    if (xml.Attributes["id"].Value.ToString() == "hotkeyform_2" && bChangeK2 == true)
+                    if (xml.Attributes["id"].Value == "hotkeyform_2" && bChangeK2 == true)
                     {
                         xml.Attributes["value"].Value = key2.ToString();
                     }
@@ -809,7 +809,7 @@ namespace closeLCD
 
             if (iHotKey1 == iHotKey2)
             {
-                if (this.txtHotkey2.Text.ToString() == this.txtHotkeyForm2.Text.ToString())
+                if (this.txtHotkey2.Text == this.txtHotkeyForm2.Text)
                 {
                     return true;
                 }
