@@ -249,17 +249,17 @@ namespace closeLCD
             get
             {
                 // Returned as stored, with no check that it is a single key letter.
-                string iHotKey2 = "C";
+                string strHotKey2 = "C";
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
                     if (node.Attributes["id"].Value == "hotkey_2")
                     {
-                        iHotKey2 = node.Attributes["value"].Value;
+                        strHotKey2 = node.Attributes["value"].Value;
                     }
                 }
                 document.Save(_configPath);
-                return iHotKey2;
+                return strHotKey2;
             }
         }
 
@@ -269,17 +269,17 @@ namespace closeLCD
             {
                 // Falls back to 1 when the element is absent, while CreateConfig writes 2 for
                 // hotkeyform_1.
-                uint iHotKEY_form_1 = 1;
+                uint iHotKeyForm1 = 1;
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
                     if (node.Attributes["id"].Value == "hotkeyform_1")
                     {
-                        iHotKEY_form_1 = Convert.ToUInt16(node.Attributes["value"].Value);
+                        iHotKeyForm1 = Convert.ToUInt16(node.Attributes["value"].Value);
                     }
                 }
                 document.Save(_configPath);
-                return iHotKEY_form_1;
+                return iHotKeyForm1;
             }
         }
 
@@ -287,17 +287,17 @@ namespace closeLCD
         {
             get
             {
-                string iHotKEY_form_2 = "C";
+                string strHotKeyForm2 = "C";
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
                     if (node.Attributes["id"].Value == "hotkeyform_2")
                     {
-                        iHotKEY_form_2 = node.Attributes["value"].Value;
+                        strHotKeyForm2 = node.Attributes["value"].Value;
                     }
                 }
                 document.Save(_configPath);
-                return iHotKEY_form_2;
+                return strHotKeyForm2;
             }
         }
 
@@ -330,7 +330,7 @@ namespace closeLCD
         {
             get
             {
-                bool bIsAutoRun = false;
+                bool bIsRunHide = false;
                 document.Load(_configPath);
                 foreach (XmlNode node in document["configure"])
                 {
@@ -338,16 +338,16 @@ namespace closeLCD
                     {
                         if (Convert.ToInt16(node.Attributes["value"].Value) == 1)
                         {
-                            bIsAutoRun = true;
+                            bIsRunHide = true;
                         }
                         else
                         {
-                            bIsAutoRun = false;
+                            bIsRunHide = false;
                         }
                     }
                 }
                 document.Save(_configPath);
-                return bIsAutoRun;
+                return bIsRunHide;
             }
         }
 
