@@ -485,66 +485,66 @@ namespace closeLCD
 
         private void txtHotkey2_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 48 to 57 are the top-row digit keys, whose KeyCode names are "D0" to "D9";
+            // Keys.D0 to Keys.D9 are the top-row digit keys, whose KeyCode names are "D0" to "D9";
             // removing "D" leaves the digit, so "D5" becomes "5".
             string str = e.KeyCode.ToString();
-            if ((Convert.ToInt16(e.KeyValue) >= 48) & (Convert.ToInt16(e.KeyValue) <= 57))
+            if ((Convert.ToInt16(e.KeyValue) >= (int)Keys.D0) & (Convert.ToInt16(e.KeyValue) <= (int)Keys.D9))
             {
                 this.txtHotkey2.Text = str.Replace("D", "");
                 key1 = e.KeyCode;
             }
-            else if ((Convert.ToInt16(e.KeyValue) >= 65) & (Convert.ToInt16(e.KeyValue) <= 90))
+            else if ((Convert.ToInt16(e.KeyValue) >= (int)Keys.A) & (Convert.ToInt16(e.KeyValue) <= (int)Keys.Z))
             {
                 this.txtHotkey2.Text = str;
                 key1 = e.KeyCode;
             }
             else
             {
-                // Codes 186 to 192 and 219 to 222 are the punctuation keys, shown by their
+                // The Oem keys are the punctuation keys, shown by their
                 // character. Any other key leaves both the text and key1 unchanged.
-                switch (Convert.ToInt16(e.KeyValue))
+                switch ((Keys)Convert.ToInt16(e.KeyValue))
                 {
-                    case 186:
+                    case Keys.Oem1:
                         this.txtHotkey2.Text = ";";
                         key1 = e.KeyCode;
                         break;
-                    case 187:
+                    case Keys.Oemplus:
                         this.txtHotkey2.Text = "=";
                         key1 = e.KeyCode;
                         break;
-                    case 188:
+                    case Keys.Oemcomma:
                         this.txtHotkey2.Text = ",";
                         key1 = e.KeyCode;
                         break;
-                    case 189:
+                    case Keys.OemMinus:
                         this.txtHotkey2.Text = "-";
                         key1 = e.KeyCode;
                         break;
-                    case 190:
+                    case Keys.OemPeriod:
                         this.txtHotkey2.Text = ".";
                         key1 = e.KeyCode;
                         break;
-                    case 191:
+                    case Keys.OemQuestion:
                         this.txtHotkey2.Text = "/";
                         key1 = e.KeyCode;
                         break;
-                    case 192:
+                    case Keys.Oemtilde:
                         this.txtHotkey2.Text = "`";
                         key1 = e.KeyCode;
                         break;
-                    case 219:
+                    case Keys.OemOpenBrackets:
                         this.txtHotkey2.Text = "[";
                         key1 = e.KeyCode;
                         break;
-                    case 220:
+                    case Keys.Oem5:
                         this.txtHotkey2.Text = "\\";
                         key1 = e.KeyCode;
                         break;
-                    case 221:
+                    case Keys.Oem6:
                         this.txtHotkey2.Text = "]";
                         key1 = e.KeyCode;
                         break;
-                    case 222:
+                    case Keys.Oem7:
                         this.txtHotkey2.Text = "'";
                         key1 = e.KeyCode;
                         break;
@@ -577,61 +577,61 @@ namespace closeLCD
         {
             string str = e.KeyCode.ToString();
             // Same key handling as txtHotkey2_KeyDown, storing the key in key2.
-            if ((Convert.ToInt16(e.KeyValue) >= 48) & (Convert.ToInt16(e.KeyValue) <= 57))
+            if ((Convert.ToInt16(e.KeyValue) >= (int)Keys.D0) & (Convert.ToInt16(e.KeyValue) <= (int)Keys.D9))
             {
                 this.txtHotkeyForm2.Text = str.Replace("D", "");
                 key2 = e.KeyCode;
             }
-            else if ((Convert.ToInt16(e.KeyValue) >= 65) & (Convert.ToInt16(e.KeyValue) <= 90))
+            else if ((Convert.ToInt16(e.KeyValue) >= (int)Keys.A) & (Convert.ToInt16(e.KeyValue) <= (int)Keys.Z))
             {
                 this.txtHotkeyForm2.Text = str;
                 key2 = e.KeyCode;
             }
             else
             {
-                switch (Convert.ToInt16(e.KeyValue))
+                switch ((Keys)Convert.ToInt16(e.KeyValue))
                 {
-                    case 186:
+                    case Keys.Oem1:
                         this.txtHotkeyForm2.Text = ";";
                         key2 = e.KeyCode;
                         break;
-                    case 187:
+                    case Keys.Oemplus:
                         this.txtHotkeyForm2.Text = "=";
                         key2 = e.KeyCode;
                         break;
-                    case 188:
+                    case Keys.Oemcomma:
                         this.txtHotkeyForm2.Text = ",";
                         key2 = e.KeyCode;
                         break;
-                    case 189:
+                    case Keys.OemMinus:
                         this.txtHotkeyForm2.Text = "-";
                         key2 = e.KeyCode;
                         break;
-                    case 190:
+                    case Keys.OemPeriod:
                         this.txtHotkeyForm2.Text = ".";
                         key2 = e.KeyCode;
                         break;
-                    case 191:
+                    case Keys.OemQuestion:
                         this.txtHotkeyForm2.Text = "/";
                         key2 = e.KeyCode;
                         break;
-                    case 192:
+                    case Keys.Oemtilde:
                         this.txtHotkeyForm2.Text = "`";
                         key2 = e.KeyCode;
                         break;
-                    case 219:
+                    case Keys.OemOpenBrackets:
                         this.txtHotkeyForm2.Text = "[";
                         key2 = e.KeyCode;
                         break;
-                    case 220:
+                    case Keys.Oem5:
                         this.txtHotkeyForm2.Text = "\\";
                         key2 = e.KeyCode;
                         break;
-                    case 221:
+                    case Keys.Oem6:
                         this.txtHotkeyForm2.Text = "]";
                         key2 = e.KeyCode;
                         break;
-                    case 222:
+                    case Keys.Oem7:
                         this.txtHotkeyForm2.Text = "'";
                         key2 = e.KeyCode;
                         break;
