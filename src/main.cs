@@ -304,8 +304,7 @@ namespace closeLCD
     /// </summary>
     private void Pro_JudgeLocation()
     {
-      Point point = Location;
-      if (point.Y + Size.Height + settings.Height > Screen.PrimaryScreen.WorkingArea.Height)
+      if (Location.Y + Size.Height + settings.Height > Screen.PrimaryScreen.WorkingArea.Height)
       {
         settings.Pro_Location(Location.X, Location.Y - settings.Height);
       }
